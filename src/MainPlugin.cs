@@ -31,13 +31,13 @@ namespace DrizzleRemover
         {
             RuleDef ruleDef = orig();
 
-            for(var i = 0; i< ruleDef.choices.Count; i++)
+            for(var i = ruleDef.choices.Count - 1; i>= 0; i--)
             {
                  if (ruleDef.choices[i].difficultyIndex == DifficultyIndex.Easy)
                 {
                     ruleDef.choices.RemoveAt(i);
                 }
-                if (ruleDef.choices[i].difficultyIndex == DifficultyIndex.Normal && removeRainstorm.Value)
+                else if (ruleDef.choices[i].difficultyIndex == DifficultyIndex.Normal && removeRainstorm.Value)
                 {
                     ruleDef.choices.RemoveAt(i);
                 }
